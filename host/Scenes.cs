@@ -22,6 +22,7 @@ public static partial class Scenes {
 		Engine.Register ("Start", BuildStart);
 		Engine.Register ("SelectLevel", BuildSelectLevel);
 		Engine.Register ("LoadLevel", BuildLoadLevel);
+		Engine.Register ("Level1", BuildLevel1);
 	}
 
 	static GameObject Make (string name, float x, float y, GameObject parent = null, bool active = true) {
@@ -118,6 +119,19 @@ public static partial class Scenes {
 		setting.morePos = Make ("morePos", -7f, -0.5f).transform;
 		setting.selectPos = Make ("selectPos", -7f, -2f).transform;
 		MakeQuitPanel ();
+		return parts;
+	}
+
+	/// <summary>The shared parts with a level's FinishLevel, effects, hand hint and background.</summary>
+	static Parts Level () {
+		Parts parts = Shared ();
+		parts.finish = Make ("finishLevel", 0f, 0f).AddComponent<FinishLevel> ();
+		parts.finish.sound = parts.sound;
+		parts.clickEffect = Make ("clickEffect", 0f, 0f);
+		parts.effect = Make ("effect", 0f, 0f);
+		parts.effectDone = Make ("effectDone", 0f, 0f, null, false);
+		parts.tayhuongdan = Make ("tayhuongdan", 0f, 0f, null, false);
+		parts.background = Make ("background", 0f, 0f, null, false);
 		return parts;
 	}
 

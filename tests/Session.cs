@@ -36,6 +36,15 @@ class Session {
 		return Lines.GetRange (from, Lines.Count - from);
 	}
 
+	/// <summary>From a level's effectDone on: the background 2 s later with the next-level sound, then the loading screen and the next level.</summary>
+	public void Finishes (string next) {
+		Assert.True (Active ("effectDone"));
+		List<string> lines = Run ("wait 2");
+		Assert.True (Active ("background"));
+		lines.AddRange (Run ("wait 4.2"));
+		Assert.Equal (new [] { "sound NextLevel", "scene LoadLevel", "scene " + next }, lines.FindAll (l => l == "sound NextLevel" || l.StartsWith ("scene")));
+	}
+
 	public static GameObject Find (string name) => Engine.Find (name);
 
 	public static T Get<T> (string name) => Engine.Find (name).GetComponent<T> ();

@@ -1,0 +1,76 @@
+using UnityEngine;
+
+/// <summary>
+/// The five levels' scenes. Things the player moves are laid out apart from their targets, so a
+/// trigger fires only when the player brings a thing onto its target.
+/// </summary>
+public static partial class Scenes {
+
+	/// <summary>Three items of a kind in a list; the item scripts share the fields level and count.</summary>
+	static GameObject [] Items<T> (string name, GameObject list, Level1Manager level) where T : MonoBehaviour, new () {
+		GameObject [] items = Row (name, 3, i => new Vector2 (0.5f + 1.5f * i, 1.5f), list);
+		for (int i = 0; i < items.Length; i++) {
+			T item = Animated (Circle (items [i])).AddComponent<T> ();
+			typeof (T).GetField ("level").SetValue (item, level);
+			typeof (T).GetField ("count").SetValue (item, i);
+		}
+		return items;
+	}
+
+	/// <summary>What an item puts on the shop assistant, hidden until worn.</summary>
+	static GameObject [] Worn (string name, GameObject nhanvat) {
+		return Row (name, 3, i => new Vector2 (-4f, 0f), nhanvat, false);
+	}
+
+	static void BuildLevel1 () {
+		Parts parts = Level ();
+		Level1Manager level = Manager<Level1Manager> (parts);
+		level.nhanvat = Animated (Make ("nhanvat", -4f, 0f));
+
+		// The tab panel waits off screen, then slides in to panelPos[2]; the last tab lies below posCheckBox[1].
+		level.panelPos = new [] { Make ("panelPos[0]", 12f, 0f), Make ("panelPos[1]", 9f, 0f), Make ("panelPos[2]", 7f, 0f) };
+		level.posCheckBox = new [] { Make ("posCheckBox[0]", 7f, 3.5f), Make ("posCheckBox[1]", 7f, -2.5f) };
+		level.uiRight = Row ("uiRight", 5, i => new Vector2 (12f, 3f - 1.5f * i), level.panelPos [0]);
+		level.uiChonDo = Row ("uiChonDo", 5, i => new Vector2 (2f, 0f));
+		for (int i = 0; i < 5; i++) {
+			ChonUILv1 tab = Circle (level.uiRight [i], false).AddComponent<ChonUILv1> ();
+			tab.count = i;
+			tab.level = level;
+			tab.currentPos = Make (level.uiRight [i].name + ".currentPos", 12f, 0f);
+			ExitThaydo exit = Circle (Make ("ExitThaydo[" + i + "]", 2f, 3f, level.uiChonDo [i])).AddComponent<ExitThaydo> ();
+			exit.sound = parts.sound;
+			exit.target = level.uiChonDo [i];
+		}
+		level.giay = Items<ThayGiay> ("giay", level.uiChonDo [0], level);
+		level.mu = Items<ThayMu> ("mu", level.uiChonDo [1], level);
+		level.tapgie = Items<ThayTapGie> ("tapgie", level.uiChonDo [2], level);
+		level.ao = Items<ThayAo> ("ao", level.uiChonDo [3], level);
+		level.quan = Items<ThayQuan> ("quan", level.uiChonDo [4], level);
+		level.giayThay = Worn ("giayThay", level.nhanvat);
+		level.muthay = Worn ("muthay", level.nhanvat);
+		level.tapgieThay = Worn ("tapgieThay", level.nhanvat);
+		level.aoThay = Worn ("aoThay", level.nhanvat);
+		level.quanThay = Worn ("quanThay", level.nhanvat);
+		foreach (GameObject list in level.uiChonDo) {
+			list.transform.localScale = new Vector3 (0f, 1f, 1f);
+		}
+
+		// The puzzle: pieces wait in a row below, their targets form a 3 x 3 grid on the left.
+		level.xephinh = Make ("xephinh", 0f, 0f, null, false);
+		level.next = Circle (Sprite (Make ("next", -4f, -4f, null, false)));
+		NextLv1 next = level.next.AddComponent<NextLv1> ();
+		next.finish = parts.finish;
+		next.xephinh = level.xephinh;
+		next.uiRight = level.panelPos [0];
+		level.manhghep = Row ("manhghep", 9, i => new Vector2 (2f + 1.5f * (i % 4), -3f), level.xephinh);
+		for (int i = 0; i < 9; i++) {
+			GameObject piece = Circle (Sprite (level.manhghep [i]));
+			GhepHinh ghep = piece.AddComponent<GhepHinh> ();
+			ghep.level = level;
+			ghep.count = i;
+			ghep.target = Box (Sprite (Tagged (Make (piece.name + ".target", -5f + 1.5f * (i % 3), 2f - 1.5f * (i / 3), level.xephinh), "xepdo"), false), false);
+			ghep.currentPos = Make (piece.name + ".currentPos", 0f, 0f, level.xephinh);
+			piece.SetActive (i < 4);
+		}
+	}
+}

@@ -73,4 +73,38 @@ public static partial class Scenes {
 			piece.SetActive (i < 4);
 		}
 	}
+
+	/// <summary>One shelf: slots in a 3 x 3 grid round x, a spoiled fruit resting in each, new fruits waiting below on the left.</summary>
+	static void Shelf (Level2Manager level, int shelf, float x, out GameObject [] spoiled, out GameObject [] fresh, out GameObject [] slots) {
+		slots = Row ("hoaquathayPos" + shelf, 9, i => new Vector2 (x - 1.2f + 1.2f * (i % 3), 2.4f - 1.2f * (i / 3)));
+		spoiled = Row ("hoaquahong" + shelf, 9, i => new Vector2 (x - 1.2f + 1.2f * (i % 3), 2.4f - 1.2f * (i / 3)));
+		fresh = Row ("hoaquathay" + shelf, 9, i => new Vector2 (x - 7f, -4.2f));
+		for (int i = 0; i < 9; i++) {
+			Sprite (Circle (Tagged (slots [i], "xepdo"), false));
+			Vector3 pos = spoiled [i].transform.position;
+			DonHoaQuaHong fruit = Sprite (Circle (spoiled [i])).AddComponent<DonHoaQuaHong> ();
+			spoiled [i].AddComponent<MouseDrag> ();
+			fruit.level2Manager = level;
+			fruit.backPos = Make (spoiled [i].name + ".backPos", pos.x, pos.y);
+			fruit.effect = level.effect;
+			Make (spoiled [i].name + ".child", pos.x, pos.y, spoiled [i]);
+			XepHoaQua replacement = Sprite (Animated (Circle (fresh [i], false))).AddComponent<XepHoaQua> ();
+			replacement.level2Manager = level;
+			replacement.posBack = level.posBack;
+		}
+	}
+
+	static void BuildLevel2 () {
+		Parts parts = Level ();
+		Level2Manager level = Manager<Level2Manager> (parts);
+		// The bin, the waiting place and the shop assistant go with the camera when it pans to shelf 2.
+		level.mainCamera = parts.camera;
+		parts.camera.name = "mainCamera";
+		level.sotrac = Circle (Animated (Tagged (Make ("sotrac", -6f, -3f, parts.camera), "sotrac")));
+		level.posBack = Make ("posBack", -2f, -3f, parts.camera);
+		level.nhanvien = Animated (Make ("nhanvien", -7f, 1f, parts.camera));
+		Shelf (level, 1, -2f, out level.hoaquahong1, out level.hoaquathay1, out level.hoaquathayPos1);
+		Shelf (level, 2, 3f, out level.hoaquahong2, out level.hoaquathay2, out level.hoaquathayPos2);
+		level.car = Cars ();
+	}
 }

@@ -23,6 +23,7 @@ public static partial class Scenes {
 		Engine.Register ("SelectLevel", BuildSelectLevel);
 		Engine.Register ("LoadLevel", BuildLoadLevel);
 		Engine.Register ("Level1", BuildLevel1);
+		Engine.Register ("Level2", BuildLevel2);
 	}
 
 	static GameObject Make (string name, float x, float y, GameObject parent = null, bool active = true) {
@@ -147,6 +148,14 @@ public static partial class Scenes {
 			typeof (T).GetField (name)?.SetValue (manager, value);
 		}
 		return manager;
+	}
+
+	/// <summary>A car that drives by from xe[1] to xe[0].</summary>
+	static GameObject [] Cars () {
+		GameObject [] car = Row ("car", 1, i => new Vector2 (20f, 6f));
+		Audio (car [0], "XeChay", false);
+		car [0].AddComponent<XeChay> ().xe = new [] { Make ("car[0].xe[0]", -12f, 4.5f), Make ("car[0].xe[1]", 12f, 4.5f) };
+		return car;
 	}
 
 	static void BuildStart () {

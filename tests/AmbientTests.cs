@@ -13,4 +13,17 @@ public class AmbientTests {
 		Assert.Same (music.GetComponent<AudioSource> (), music.audioSource);
 	}
 
+	[Fact]
+	public void ACarCrossesFromXe1ToXe0WithItsSoundWithinThirtySeconds () {
+		Session s = new Session ("Level2");
+		Vector3 end = Session.Position ("car[0].xe[0]");
+		bool underway = false, arrived = false, heard = false;
+		for (int step = 0; step < 60 && !arrived; step++) {
+			heard |= s.Run ("wait 0.5").Contains ("sound XeChay");
+			float x = Session.Position ("car[0]").x;
+			underway |= x > end.x && x < Session.Position ("car[0].xe[1]").x;
+			arrived = underway && Session.Position ("car[0]").Equals (end);
+		}
+		Assert.True (arrived && heard);
+	}
 }

@@ -107,4 +107,86 @@ public static partial class Scenes {
 		Shelf (level, 2, 3f, out level.hoaquahong2, out level.hoaquathay2, out level.hoaquathayPos2);
 		level.car = Cars ();
 	}
+
+	/// <summary>A level 3 tool: it waits at name[2], works from name[1], and is put away at name[2] again.</summary>
+	static GameObject [] Tool (string name, float y) {
+		GameObject [] tool = new [] { Make (name + "[0]", -9f, y), Make (name + "[1]", -6f, y), Make (name + "[2]", -9f, y) };
+		Sprite (Animated (Circle (tool [0], false))).AddComponent<MouseDrag> ();
+		return tool;
+	}
+
+	/// <summary>Three stains in a row at height y, each fading under the tool that shows the effect.</summary>
+	static GameObject [] Stains (string name, float y, Level3Manager level, GameObject effect) {
+		GameObject [] stains = Row (name, 3, i => new Vector2 (-2f + 2f * i, y));
+		foreach (GameObject stain in stains) {
+			VetBanLv3 vet = Sprite (Circle (Tagged (stain, "vetban"), false)).AddComponent<VetBanLv3> ();
+			vet.level3Manager = level;
+			vet.effect = effect;
+		}
+		return stains;
+	}
+
+	static void BuildLevel3 () {
+		Parts parts = Level ();
+		Level3Manager level = Manager<Level3Manager> (parts);
+		level.effectDone2 = Make ("effectDone2", 0f, 0f);
+		level.mainCamera = parts.camera;
+		parts.camera.name = "mainCamera";
+		level.sotrac = Circle (Animated (Tagged (Make ("sotrac", -6f, -3f), "sotrac")));
+		level.posBack = Make ("posBack", 5f, -2f);
+		level.nhanvien = Animated (Make ("nhanvien", -4.5f, -1f));
+		level.nhanvienPos = Make ("nhanvienPos", -7f, -2f);
+		level.car = Cars ();
+
+		level.rac = Row ("rac", 6, i => new Vector2 (-3f + 1.5f * i, -3.5f));
+		level.racPos = Row ("racPos", 6, i => new Vector2 (-3f + 1.5f * i, -3.5f));
+		for (int i = 0; i < 6; i++) {
+			RacLv3 rac = Sprite (Animated (Circle (level.rac [i]))).AddComponent<RacLv3> ();
+			level.rac [i].AddComponent<MouseDrag> ();
+			rac.count = i;
+			rac.level3Manager = level;
+			rac.backPos = level.racPos [i];
+		}
+
+		// The cloth wipes the table, the broom's head the cobwebs, the mop the floor.
+		level.khanlau = Tool ("khanlau", 3.5f);
+		GameObject clothEffect = Make ("khanlau[0].effect", -9f, 3.5f, level.khanlau [0], false);
+		level.vetban = Stains ("vetban", 1f, level, clothEffect);
+		KhanLauLv3 cloth = Tagged (level.khanlau [0], "choilau").AddComponent<KhanLauLv3> ();
+		cloth.count = level.vetban.Length;
+		cloth.level3Manager = level;
+		cloth.backPos = level.khanlau [1];
+		cloth.effect = clothEffect;
+
+		level.choilau = Tool ("choilau", 1.5f);
+		GameObject broomEffect = Make ("choilau[0].effect", -9f, 1.5f, level.choilau [0], false);
+		level.mangnhen = Stains ("mangnhen", 3.5f, level, broomEffect);
+		ChoiLauLv3 broom = level.choilau [0].AddComponent<ChoiLauLv3> ();
+		broom.count = level.vetban.Length + level.mangnhen.Length;
+		broom.level3Manager = level;
+		broom.backPos = level.choilau [1];
+		broom.effect = broomEffect;
+		ChoiLauBoxLv3 head = Box (Tagged (Make ("ChoiLauBoxLv3", -9f, 2f, level.choilau [0]), "choilau")).AddComponent<ChoiLauBoxLv3> ();
+		head.effect = broomEffect;
+		head.level3Manager = level;
+
+		level.choilausan = Tool ("choilausan", -1f);
+		GameObject mopEffect = Make ("choilausan[0].effect", -9f, -1f, level.choilausan [0], false);
+		level.vetbanSan = Stains ("vetbanSan", -1.5f, level, mopEffect);
+		ChoilausanLv3 mop = Tagged (level.choilausan [0], "choilau").AddComponent<ChoilausanLv3> ();
+		mop.count = level.vetban.Length + level.mangnhen.Length + level.vetbanSan.Length;
+		mop.level3Manager = level;
+		mop.backPos = level.choilausan [1];
+		mop.effect = mopEffect;
+		Make ("ChoilausanBoxLv3", -9f, -0.5f, level.choilausan [0]).AddComponent<ChoilausanBoxLv3> ();
+
+		level.xepdoPos = Row ("xepdoPos", 9, i => new Vector2 (5f + 1.2f * (i % 3), 3f - 1.2f * (i / 3)));
+		level.xepdo = Row ("xepdo", 9, i => new Vector2 (9.5f, -3f));
+		for (int i = 0; i < 9; i++) {
+			Sprite (Circle (Tagged (level.xepdoPos [i], "xepdo"), false));
+			XepdoLv3 goods = Sprite (Animated (Circle (level.xepdo [i], false))).AddComponent<XepdoLv3> ();
+			goods.posBack = level.posBack;
+			goods.level3Manager = level;
+		}
+	}
 }

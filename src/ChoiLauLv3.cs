@@ -42,8 +42,8 @@ public class ChoiLauLv3 : MonoBehaviour
         effect.SetActive(false);
         level3Manager.sound.MoveBack();
         GetComponent<CircleCollider2D>().enabled = false;
-        // Returns to khanlau[1], not backPos.
-        iTween.MoveTo(gameObject, level3Manager.khanlau[1].transform.position, 0.3f);
+        // Returns to choilau[1], its resting position.
+        iTween.MoveTo(gameObject, level3Manager.choilau[1].transform.position, 0.3f);
         yield return new WaitForSeconds(0.3f);
         GetComponent<Animator>().enabled = true;
         GetComponent<SpriteRenderer>().sortingLayerName = "Default";

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The five levels' scenes. Things the player moves are laid out apart from their targets, so a
@@ -188,5 +189,67 @@ public static partial class Scenes {
 			goods.posBack = level.posBack;
 			goods.level3Manager = level;
 		}
+	}
+
+	static void BuildLevel4 () {
+		Parts parts = Level ();
+		Level4Manager level = Manager<Level4Manager> (parts);
+		level.bangchuyen = Animated (Make ("bangchuyen", 1f, -1.5f), false);
+		level.people = Row ("people", 3, i => new Vector2 (-12f, 1f));
+		level.peoplePos = Row ("peoplePos", 2, i => new Vector2 (i == 0 ? -6f : 12f, 1f));
+		// The bag rides the belt from tuido[1] to tuido[2], carrying the goods.
+		level.tuido = new [] { Make ("tuido[0]", -1f, -1f), Make ("tuido[1]", -1f, -1f), Make ("tuido[2]", 3f, -1f) };
+		level.raucu = Row ("raucu", 9, i => new Vector2 (-1f, -0.5f), level.tuido [0]);
+		level.mayquet = Row ("mayquet", 1, i => new Vector2 (4f, -2.5f));
+		MayQuet scanner = Circle (level.mayquet [0], false).AddComponent<MayQuet> ();
+		scanner.level = level;
+		scanner.laze = Make ("mayquet[0].laze", 4f, -2f);
+		scanner.laze.transform.localScale = Vector3.zero;
+		level.total = Make ("total", 4f, 4f).AddComponent<Text> ();
+		level.total.text = "0.00";
+		level.price = Row ("price", 3, i => new Vector2 (5f, 3f));
+		foreach (GameObject price in level.price) {
+			Sprite (price);
+		}
+		level.card = Row ("card", 1, i => new Vector2 (6f, -4f));
+
+		// The PIN pad: four taps put the four stars in place of the dashes.
+		GameObject pad = Box (Make ("maytinh", 8f, -8f, null, false));
+		Maytinhlv4 pin = pad.AddComponent<Maytinhlv4> ();
+		pin.level = level;
+		pin.maytinh = pad;
+		pin.backPos = Make ("backPos", 8f, -8f);
+		pin.pinok = Make ("pinok", 8f, -7f, pad, false);
+		pin.ytuong = Make ("ytuong", 2f, 2.5f, null, false);
+		level.pinNumber = Row ("pinNumber", 4, i => new Vector2 (2f, 2.5f), pin.ytuong, false);
+		level.sao = Row ("sao", 4, i => new Vector2 (7f + 0.5f * i, -8.5f), pad, false);
+		level.gack = Row ("gack", 4, i => new Vector2 (7f + 0.5f * i, -8.5f), pad, false);
+		level.gack [0].SetActive (true);
+
+		// The cash tray: each note sits in its own spot, its target lies above the tray.
+		GameObject tray = Make ("ChonThanhToan[0].target", 8f, -6f, null, false);
+		GameObject trayBack = Make ("cash[0].parentPos", 8f, -6f);
+		level.cash = new GameObject [6];
+		for (int i = 0; i < 6; i++) {
+			GameObject spot = Make ("cash[" + i + "].spot", 5.5f + 1f * i, -6f, tray);
+			level.cash [i] = Sprite (Circle (Make ("cash[" + i + "]", 5.5f + 1f * i, -6f, spot)));
+			XepTienLv4 note = level.cash [i].AddComponent<XepTienLv4> ();
+			note.level = level;
+			note.target = Sprite (Box (Tagged (Make ("cash[" + i + "].target", 5f + 1.2f * i, -3.5f, tray), "xepdo"), false), false);
+			note.parent = tray;
+			note.parentPos = trayBack;
+		}
+
+		// The payment panel: cash on the left, card on the right.
+		level.chontinhtien = Make ("chontinhtien", 0f, 2f);
+		for (int i = 0; i < 2; i++) {
+			ChonThanhToan choice = Circle (Make ("ChonThanhToan[" + i + "]", -1.5f + 3f * i, 2f, level.chontinhtien)).AddComponent<ChonThanhToan> ();
+			choice.level = level;
+			choice.count = i;
+			choice.target = i == 0 ? tray : pad;
+			choice.showPos = Make ("ChonThanhToan[" + i + "].showPos", 0f, i == 0 ? -2.5f : -0.5f);
+			choice.ytuong = pin.ytuong;
+		}
+		level.chontinhtien.transform.localScale = Vector3.zero;
 	}
 }

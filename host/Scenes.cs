@@ -25,6 +25,7 @@ public static partial class Scenes {
 		Engine.Register ("Level1", BuildLevel1);
 		Engine.Register ("Level2", BuildLevel2);
 		Engine.Register ("Level3", BuildLevel3);
+		Engine.Register ("Level4", BuildLevel4);
 	}
 
 	static GameObject Make (string name, float x, float y, GameObject parent = null, bool active = true) {

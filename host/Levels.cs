@@ -252,4 +252,46 @@ public static partial class Scenes {
 		}
 		level.chontinhtien.transform.localScale = Vector3.zero;
 	}
+
+	static void BuildLevel5 () {
+		Parts parts = Level ();
+		Level5Manager level = Manager<Level5Manager> (parts);
+		level.nhanvien = Animated (Make ("nhanvien", -8f, -2f));
+		level.help = Make ("help", 7f, -3.5f, null, false);
+		level.hint = Circle (Make ("hint", 7f, -3.5f, level.help));
+		level.hint.AddComponent<Hint> ().level = level;
+		level.findNumber = Make ("findNumber", 0f, 4f).AddComponent<Text> ();
+
+		// The bubble board: found bubbles fly to the jar, skip.target; the board is skip.target2.
+		level.skip = Circle (Make ("skip", 7f, 3.5f));
+		SkipLv5 skip = level.skip.AddComponent<SkipLv5> ();
+		skip.level = level;
+		skip.target = Make ("skip.target", -7f, 3.5f);
+		skip.target2 = Make ("skip.target2", -1f, 0.5f);
+		level.bongbong = Row ("bongbong", 20, i => new Vector2 (-3.4f + 1.2f * (i % 5), 2.3f - 1.2f * (i / 5)), skip.target2);
+		foreach (GameObject bubble in level.bongbong) {
+			Find find = Circle (bubble, false).AddComponent<Find> ();
+			find.target = skip.target;
+			find.level = level;
+		}
+
+		// A customer walks in to peoplePos[0] with the wish bubble over the head and leaves to peoplePos[1].
+		level.people = Row ("people", 3, i => new Vector2 (-12f, 0f));
+		level.peoplePos = Row ("peoplePos", 2, i => new Vector2 (i == 0 ? -6f : 12f, 0f));
+		level.ytuongPos = new GameObject [3];
+		for (int i = 0; i < 3; i++) {
+			level.ytuongPos [i] = Make ("ytuongPos[" + i + "]", -11f, 2.5f, level.people [i]);
+		}
+		level.ytuong = new GameObject [10];
+		level.ytuong [0] = Make ("ytuong[0]", -11f, 2.5f);
+		for (int i = 1; i < 10; i++) {
+			level.ytuong [i] = Make ("ytuong[" + i + "]", -11f, 2.5f, level.ytuong [0], false);
+		}
+		level.dovat = Row ("dovat", 9, i => new Vector2 (5f + 1.2f * (i % 3), 2f - 1.2f * (i / 3)));
+		foreach (GameObject goods in level.dovat) {
+			Sprite (Circle (goods, false)).AddComponent<Dovat> ().level = level;
+			goods.AddComponent<MouseDrag> ();
+		}
+		Box (Tagged (Make ("counter", -3f, -3.5f), "xepdo")).GetComponent<BoxCollider2D> ().size = new Vector2 (3f, 1f);
+	}
 }

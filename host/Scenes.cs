@@ -26,6 +26,7 @@ public static partial class Scenes {
 		Engine.Register ("Level2", BuildLevel2);
 		Engine.Register ("Level3", BuildLevel3);
 		Engine.Register ("Level4", BuildLevel4);
+		Engine.Register ("Level5", BuildLevel5);
 	}
 
 	static GameObject Make (string name, float x, float y, GameObject parent = null, bool active = true) {

@@ -31,20 +31,17 @@ public class Host {
 		string verb = words.Length > 0 ? words [0] : "";
 		if (verb == "tap" && words.Length == 2) {
 			if (Press (words [1])) {
-				Engine.Release ();
-				Engine.Step ();
+				Release ();
 			}
 		} else if (verb == "press" && words.Length == 2) {
 			Press (words [1]);
 		} else if (verb == "move" && words.Length == 2) {
 			Move (words [1]);
 		} else if (verb == "release" && words.Length == 1) {
-			Engine.Release ();
-			Engine.Step ();
+			Release ();
 		} else if (verb == "drag" && words.Length == 3) {
 			if (Press (words [1]) && Move (words [2])) {
-				Engine.Release ();
-				Engine.Step ();
+				Release ();
 			}
 		} else if (verb == "key" && words.Length == 2 && Enum.TryParse (words [1], out KeyCode key)) {
 			Engine.PressKey (key);
@@ -86,6 +83,12 @@ public class Host {
 		Engine.Press (go);
 		Engine.Step ();
 		return true;
+	}
+
+	/// <summary>The pointer lets go of what it holds, one frame.</summary>
+	void Release () {
+		Engine.Release ();
+		Engine.Step ();
 	}
 
 	/// <summary>The pointer glides to the object over ten frames, dragging what is held.</summary>

@@ -28,10 +28,10 @@ public static partial class Scenes {
 		Level1Manager level = Manager<Level1Manager> (parts);
 		level.nhanvat = Animated (Make ("nhanvat", -4f, 0f));
 
-		// The tab panel waits off screen, then slides in to panelPos[2]; the last tab lies below posCheckBox[1].
+		// The tab panel waits off screen, then slides in to panelPos[2]; all five tabs lie between posCheckBox[0] and posCheckBox[1].
 		level.panelPos = new [] { Make ("panelPos[0]", 12f, 0f), Make ("panelPos[1]", 9f, 0f), Make ("panelPos[2]", 7f, 0f) };
 		level.posCheckBox = new [] { Make ("posCheckBox[0]", 7f, 3.5f), Make ("posCheckBox[1]", 7f, -2.5f) };
-		level.uiRight = Row ("uiRight", 5, i => new Vector2 (12f, 3f - 1.5f * i), level.panelPos [0]);
+		level.uiRight = Row ("uiRight", 5, i => new Vector2 (12f, 3f - 1.2f * i), level.panelPos [0]);
 		level.uiChonDo = Row ("uiChonDo", 5, i => new Vector2 (2f, 0f));
 		for (int i = 0; i < 5; i++) {
 			ChonUILv1 tab = Circle (level.uiRight [i], false).AddComponent<ChonUILv1> ();

@@ -186,7 +186,7 @@ public static partial class Scenes {
 		Circle (Make ("MoreGame", -7f, 4f)).AddComponent<MoreGame> ();
 		Make ("MyAdsManager", 0f, 0f).AddComponent<MyAdsManager> ();
 		GameObject music = Make ("BgSoundManager", 0f, 0f);
-		Audio (music, "BgSoundManager");
+		Audio (music, "BgSoundManager").Play ();
 		music.AddComponent<BgSoundManager> ().audioClip = Clips ("BgSoundManager");
 		music.AddComponent<TestP> ();
 		MakeQuitPanel ();

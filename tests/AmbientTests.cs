@@ -7,6 +7,7 @@ public class AmbientTests {
 	[Fact]
 	public void TheBackgroundMusicObjectIsKeptAcrossScenes () {
 		Session s = new Session ();
+		Assert.Equal (new [] { "scene Start", "sound BgSoundManager" }, s.Lines.GetRange (0, 2));
 		BgSoundManager music = BgSoundManager.BgSound;
 		s.Run ("tap play", "wait 0.1");
 		Assert.False (music == null);

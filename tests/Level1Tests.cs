@@ -17,8 +17,12 @@ public class Level1Tests {
 	[Fact]
 	public void TabsOpenTheirListsAndItemsAreWornWithPraiseOncePerTwoSeconds () {
 		Session s = new Session ("Level1");
-		s.Run ("wait 3.1", "tap uiRight[4]", "wait 0.4");
-		Assert.Equal (0f, Width ("uiChonDo[4]"));
+		s.Run ("wait 3.1");
+		// The engine's scroll takes a tab below posCheckBox[1]; a frame later it can't be tapped.
+		Transform scrolled = Session.Find ("uiRight[2]").transform;
+		scrolled.position = new Vector3 (scrolled.position.x, -3f, 0f);
+		Engine.Step ();
+		Assert.False (Session.ColliderOn ("uiRight[2]"));
 		s.Run ("tap uiRight[0]", "wait 0.4");
 		Assert.Equal (1f, Width ("uiChonDo[0]"));
 		s.Run ("tap uiRight[1]", "wait 0.4");
@@ -31,6 +35,8 @@ public class Level1Tests {
 		Assert.Contains ("sound KhenDep", s.Run ("wait 2", "tap mu[1]"));
 		s.Run ("tap ExitThaydo[1]");
 		Assert.Equal (0f, Width ("uiChonDo[1]"));
+		Assert.Contains ("sound KhenDep", s.Run ("wait 2", "tap uiRight[4]", "wait 0.4", "tap quan[1]"));
+		Assert.True (Session.Active ("quanThay[1]") && !Session.Active ("quanThay[0]"));
 	}
 
 	[Fact]

@@ -39,7 +39,7 @@ public class GhepHinh : MonoBehaviour {
 
 	private void OnMouseUp ()
 	{
-		// check is never set here, so a piece that enters its target also starts MoveBack.
+		// check is set once the piece is placed, so only a miss goes back.
 		if (!check) {
 			StartCoroutine (MoveBack ());
 		}
@@ -48,6 +48,7 @@ public class GhepHinh : MonoBehaviour {
 	{
 		level.sound.MoveBack ();
 		GetComponent<CircleCollider2D> ().enabled = false;
+		target.GetComponent<BoxCollider2D> ().enabled = false;
 		iTween.MoveTo (this.gameObject, currentPos.transform.position, 0.3f);
 		yield return new WaitForSeconds (0.3f);
 		GetComponent<SpriteRenderer> ().sortingLayerName = "duoi";
@@ -59,6 +60,7 @@ public class GhepHinh : MonoBehaviour {
 	/// Places the piece, shows the target image, brings in the next piece and counts progress.
 	/// </summary>
 	IEnumerator XepHinh () {
+		check = true;
 		GameObject eff = Instantiate (level.effect, target.transform.position, Quaternion.identity);
 		Destroy (eff, 2f);
 		transform.position = target.transform.position;

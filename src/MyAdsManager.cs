@@ -99,7 +99,8 @@ public class MyAdsManager : MonoBehaviour {
 			if( interstitial.IsLoaded())
 			{
 				interstitial.Show();
-				// A shown interstitial is replaced and reloaded so the next call has a fresh one.
+				// A shown interstitial is destroyed, replaced and reloaded so the next call has a fresh one.
+				interstitial.Destroy();
 				interstitial = new InterstitialAd(INTERSTITITALID);
 				AdRequest request1 = new AdRequest.Builder().Build();
 				interstitial.LoadAd(request1);

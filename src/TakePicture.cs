@@ -32,6 +32,11 @@ public class TakePicture : MonoBehaviour {
 		// Sends the camera output to the texture only for this render; line 460 undoes it.
 		camera.targetTexture = renderTexture;
 	
+		// The last picture's texture and sprite are released before new ones are made.
+		if (screenShot != null) {
+			Destroy (imgKhunghinh.sprite);
+			Destroy (screenShot);
+		}
 		screenShot = new Texture2D (renderTexture.width, renderTexture.height, TextureFormat.RGB24, false);
 		camera.Render ();
 		// ReadPixels reads from the active RenderTexture, so it must be set before reading.

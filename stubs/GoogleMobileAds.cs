@@ -50,5 +50,7 @@ namespace GoogleMobileAds.Api
 		public bool IsLoaded () => loaded;
 
 		public void Show () => Engine.Write ("ad interstitial shown");
+
+		public void Destroy () => loaded = false;
 	}
 }

@@ -11,7 +11,8 @@ namespace UnityEngine
 		/// <summary>Half width and half height in the world; a circle's radius in both.</summary>
 		internal virtual Vector2 Extent => new Vector2 ();
 
-		internal bool HasSize => Extent.x > 0f && Extent.y > 0f;
+		/// <summary>Enabled and of non-zero size: it takes presses and triggers.</summary>
+		internal bool Live => enabled && Extent.x > 0f && Extent.y > 0f;
 
 		internal bool Overlaps (Collider2D other)
 		{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Background music, loading music and cars (job 16).</summary>
+/// <summary>Background music, loading music and cars.</summary>
 public class AmbientTests {
 
 	[Fact]

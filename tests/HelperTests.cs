@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Scripts that no scene of the game places, each built with the objects it reads (jobs 17, 18, 19).</summary>
+/// <summary>Scripts that no scene of the game places, each built with the objects it reads.</summary>
 public class HelperTests {
 
 	[Fact]

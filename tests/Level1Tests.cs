@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Level 1: the dress-up, the puzzle, and the settings menu and quit panel in a level (jobs 9, 10, 11).</summary>
+/// <summary>Level 1: the dress-up, the puzzle, and the settings menu and quit panel in a level.</summary>
 public class Level1Tests {
 
 	static float Width (string list) => Session.Find (list).transform.localScale.x;

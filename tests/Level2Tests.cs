@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Level 2: the fruit shelves (job 12).</summary>
+/// <summary>Level 2: the fruit shelves.</summary>
 public class Level2Tests {
 
 	[Fact]

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Level 3: litter, table, cobwebs, floor and shelves (job 13).</summary>
+/// <summary>Level 3: litter, table, cobwebs, floor and shelves.</summary>
 public class Level3Tests {
 
 	/// <summary>Holds the tool over each stain until it fades out; the hand points at a stain left while it is held.</summary>

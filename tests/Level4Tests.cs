@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Level 4: the checkout, paid by card and by cash (job 14).</summary>
+/// <summary>Level 4: the checkout, paid by card and by cash.</summary>
 public class Level4Tests {
 
 	static float Total () => float.Parse (Session.Get<Text> ("total").text, CultureInfo.InvariantCulture);

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Level 5: bubbles in order, then wishes found and handed over (job 15).</summary>
+/// <summary>Level 5: bubbles in order, then wishes found and handed over.</summary>
 public class Level5Tests {
 
 	static Level5Manager Level => Session.Get<Level5Manager> ("Level5Manager");

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The start screen, level select and loading screen (jobs 1 to 8).</summary>
+/// <summary>The start screen, level select and loading screen.</summary>
 public class StartTests {
 
 	[Fact]

@@ -98,7 +98,7 @@ public class Level5Manager : MonoBehaviour {
 	{
 		Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20.0f);
 		Vector3 objPos = Camera.main.ScreenToWorldPoint (mousePos);
-		GameObject eff = Instantiate (clickEffect, objPos, Quaternion.identity) as GameObject;
+		GameObject eff = Instantiate (clickEffect, objPos, Quaternion.identity);
 		Destroy (eff, 1.0f);
 	}
 

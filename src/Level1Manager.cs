@@ -89,8 +89,8 @@ public class Level1Manager : MonoBehaviour {
 	public void Click () {
 		Vector3 mousePos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 20f);
 		Vector3 objPos = Camera.main.ScreenToWorldPoint (mousePos);
-		GameObject bg = Instantiate (clickEffect, objPos, Quaternion.identity);
-		Destroy (bg, 1f);
+		GameObject eff = Instantiate (clickEffect, objPos, Quaternion.identity);
+		Destroy (eff, 1f);
 	}
 
 	IEnumerator FirtStart () {

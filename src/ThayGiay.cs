@@ -22,8 +22,8 @@ public class ThayGiay : MonoBehaviour {
 		// checkThay is shared by all clothing types, so one praise covers any item for 2 s.
 		if (!level.checkThay) {
 			level.sound.KhenDep ();
-			GameObject bg = Instantiate (level.effect, level.giayThay [count].transform.position, Quaternion.identity);
-			Destroy (bg, 2f);
+			GameObject eff = Instantiate (level.effect, level.giayThay [count].transform.position, Quaternion.identity);
+			Destroy (eff, 2f);
 			level.nhanvat.GetComponent<Animator> ().SetTrigger ("cuoi");
 			level.checkThay = true;
 			level.next.SetActive (true);

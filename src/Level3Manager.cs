@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Drives level one: picking up litter, wiping the table, mopping and stocking shelves. The step
+/// Drives level 3: picking up litter, wiping the table, mopping and stocking shelves. The step
 /// scripts swap the current targets into listAction, listActionPos and listVetbanPos.
 /// </summary>
 public class Level3Manager : MonoBehaviour

@@ -25,7 +25,7 @@ public class Loading : MonoBehaviour {
 			sound [1].SetActive (true);
 		}
 		// Level 5 wraps to "Level1"; any other value n loads "Level" + (n + 1), e.g. 2 loads
-		// "Level2"+1 = "Level3".
+		// "Level3".
 		if (nowlevel != 5) {
 			string nextlevel = "Level" + (nowlevel + 1);
 			StartCoroutine (LoadBar ());

@@ -58,7 +58,7 @@ public class MyAdsManager : MonoBehaviour {
 	void Start () {
 
 
-		// Each instance hides the banner on Start; Level5Manager shows it again in its own Start.
+		// Each instance hides the banner on Start; each level manager shows it again in its own Start.
 		HideBanner ();
 	}
 	

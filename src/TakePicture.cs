@@ -29,7 +29,7 @@ public class TakePicture : MonoBehaviour {
 	}
 	public 	void CaptureScreen() {
 		
-		// Sends the camera output to the texture only for this render; line 460 undoes it.
+		// Sends the camera output to the texture only for this render; the end of this method undoes it.
 		camera.targetTexture = renderTexture;
 	
 		// The last picture's texture and sprite are released before new ones are made.
